@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+
+namespace ClassLibrary1
+{
+    public class Output
+    {
+        private string file_name;
+        /// <summary>
+        /// Holds the target path, but SaveCurrentConfiguration replaces it with its argument on
+        /// every call.
+        /// </summary>
+        public Output(string file)
+        {
+            file_name = file;
+        }
+        /// <summary>
+        /// Writes one frame in XYZ layout: atom count, a comment line, then one "C x y z" line per
+        /// particle with V.Z as a fifth column.
+        /// </summary>
+        public void SaveCurrentConfiguration(WorkingModel model, string ffile)
+        {
+            int size_atom=11;
+
+            file_name = ffile;
+            string way = file_name;
+            StreamWriter fout = new StreamWriter(way);
+
+            int number_particles = 0;
+            // Particles builds a fresh array on each access, so counting here and iterating again
+            // below each copy the list.
+            foreach (var p in model.Particles)  //определение кол-ва атомов
+            {
+                number_particles++;
+            }
+
+            string file;
+            file = number_particles.ToString() + "\r\n";
+            fout.Write(file);
+            file = "asdasd \r\n";
+            fout.Write(file);
+
+            number_particles = 0;
+            foreach (var p in model.Particles) //запись в файл координат атомов
+            {
+                if (number_particles == 49)
+                {
+                    number_particles = 49;
+                }
+
+                string str_line;
+                str_line ="C  " + p.R.X.ToString()+"  "  + p.R.Y.ToString()+"  "  + p.R.Z.ToString() +"  "+ p.V.Z.ToString()+ "\r\n";
+
+                // ToString follows the current culture, so a comma decimal separator is swapped
+                // for a point to keep the file readable by XYZ viewers.
+                str_line = str_line.Replace(",", ".");
+
+                fout.Write(str_line);
+
+                number_particles++;
+            }
+            // Close is skipped if a write throws, leaving the file handle open until finalization.
+            fout.Close();
+        }
+    }
+}
