@@ -39,14 +39,14 @@ namespace ClassLibrary1
         }
 
         /// <summary>
-        /// Mass is set from DefaultDiameter, so both M and D start at 0.5.
+        /// Mass starts at DefaultMass and diameter at DefaultDiameter.
         /// </summary>
         public Particle() //кр-р без параметров
         {
             R = new Vector3D();
             F = new Vector3D();
             V = new Vector3D();
-            M = Const.DefaultDiameter;
+            M = Const.DefaultMass;
             D = Const.DefaultDiameter;
             bound = false;
         }
@@ -56,7 +56,7 @@ namespace ClassLibrary1
             R = new Vector3D(x, y, z);
             F = new Vector3D();
             V = new Vector3D();
-            M = Const.DefaultDiameter;
+            M = Const.DefaultMass;
             D = Const.DefaultDiameter;
             bound = false;
             // -1 means no image; the parameterless constructor leaves these at 0, which the force
