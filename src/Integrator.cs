@@ -23,6 +23,7 @@ namespace ClassLibrary1
         /// </summary>
         public void Step(WorkingModel model)
         {
+            _model = model;
             RecalculateForces(model);
             RecalculateVelPos(model);
             model.Time += Const.dt;
