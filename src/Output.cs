@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Globalization;
 
 namespace ClassLibrary1
 {
@@ -49,10 +50,10 @@ namespace ClassLibrary1
                 }
 
                 string str_line;
-                str_line ="C  " + p.R.X.ToString()+"  "  + p.R.Y.ToString()+"  "  + p.R.Z.ToString() +"  "+ p.V.Z.ToString()+ "\r\n";
+                str_line ="C  " + p.R.X.ToString(CultureInfo.InvariantCulture)+"  "  + p.R.Y.ToString(CultureInfo.InvariantCulture)+"  "  + p.R.Z.ToString(CultureInfo.InvariantCulture) +"  "+ p.V.Z.ToString(CultureInfo.InvariantCulture)+ "\r\n";
 
-                // ToString follows the current culture, so a comma decimal separator is swapped
-                // for a point to keep the file readable by XYZ viewers.
+                // The invariant culture gives a point and an ASCII minus in any current culture, so
+                // XYZ viewers can read the file; no comma is left for the swap below.
                 str_line = str_line.Replace(",", ".");
 
                 fout.Write(str_line);

@@ -135,9 +135,12 @@ namespace ClassLibrary1.Tests
             CultureInfo culture = CultureInfo.CurrentCulture;
             try
             {
-                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-                new Output(path).SaveCurrentConfiguration(model, path);
-                Assert.Equal("2\r\nasdasd \r\nC  0.5  -1.25  2  0.75\r\nC  0  0  0  0\r\n", File.ReadAllText(path));
+                foreach (string name in new[] { "de-DE", "sv-SE" })   // sv-SE writes a Unicode minus
+                {
+                    CultureInfo.CurrentCulture = new CultureInfo(name);
+                    new Output(path).SaveCurrentConfiguration(model, path);
+                    Assert.Equal("2\r\nasdasd \r\nC  0.5  -1.25  2  0.75\r\nC  0  0  0  0\r\n", File.ReadAllText(path));
+                }
             }
             finally
             {
