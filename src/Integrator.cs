@@ -92,8 +92,7 @@ namespace ClassLibrary1
                 part.R = part.R + part.V * Const.dt;
 
 
-                Vector3D f = new Vector3D(0, 0, 0);
-                part.F = f;
+                part.F = new Vector3D(0, 0, 0);
             }
         }
         public void UpdateConfiguration(WorkingModel model)

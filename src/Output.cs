@@ -21,11 +21,8 @@ namespace ClassLibrary1
         /// </summary>
         public void SaveCurrentConfiguration(WorkingModel model, string ffile)
         {
-            int size_atom=11;
-
             file_name = ffile;
-            string way = file_name;
-            StreamWriter fout = new StreamWriter(way);
+            StreamWriter fout = new StreamWriter(file_name);
 
             int number_particles = 0;
             // Particles builds a fresh array on each access, so counting here and iterating again
@@ -35,11 +32,8 @@ namespace ClassLibrary1
                 number_particles++;
             }
 
-            string file;
-            file = number_particles.ToString() + "\r\n";
-            fout.Write(file);
-            file = "asdasd \r\n";
-            fout.Write(file);
+            fout.Write(number_particles.ToString() + "\r\n");
+            fout.Write("asdasd \r\n");
 
             number_particles = 0;
             foreach (var p in model.Particles) //запись в файл координат атомов

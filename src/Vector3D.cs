@@ -97,9 +97,7 @@ namespace ClassLibrary1
         /// </summary>
         public double norma()
         {
-            double a = X * X + Y * Y + Z * Z;
-            a = Math.Sqrt(a);
-            return a;
+            return Math.Sqrt(X * X + Y * Y + Z * Z);
         }
     }
 }
