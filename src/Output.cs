@@ -46,10 +46,6 @@ namespace ClassLibrary1
                 string str_line;
                 str_line ="C  " + p.R.X.ToString(CultureInfo.InvariantCulture)+"  "  + p.R.Y.ToString(CultureInfo.InvariantCulture)+"  "  + p.R.Z.ToString(CultureInfo.InvariantCulture) +"  "+ p.V.Z.ToString(CultureInfo.InvariantCulture)+ "\r\n";
 
-                // The invariant culture gives a point and an ASCII minus in any current culture, so
-                // XYZ viewers can read the file; no comma is left for the swap below.
-                str_line = str_line.Replace(",", ".");
-
                 fout.Write(str_line);
 
                 number_particles++;
